@@ -37,7 +37,7 @@ public class CarDoorScriptSastiWali : MonoBehaviour
 		Camera_Car.SetActive(true);
 		// With zero drag the car drives freely; ExitCar sets it back to 5 so the empty car slows
 		// to a stop.
-		car.gameObject.GetComponent<Rigidbody>().drag = 0;
+		car.GetComponent<Rigidbody>().drag = 0;
 		
 		if(isnpcs){
 		partnerNPC1.GetComponent<UnityEngine.NavMeshAgent>().stoppingDistance = 0.5f; //Set the navmesh agent stopping distance for AI npc partner so that it would stop before the passenger door
@@ -60,7 +60,7 @@ public class CarDoorScriptSastiWali : MonoBehaviour
 		gameManager.player.SetActive(true); //Reactivate the main player object, same position as where the player was last in vehicle
 		passengerDoorTrigger.SetActive(false); //Passenger door trigger area deactivated, so that the Exit button won't be as a UI request
 		Camera_Banda.SetActive(true);
-		car.gameObject.GetComponent<Rigidbody>().drag = 5;
+		car.GetComponent<Rigidbody>().drag = 5;
 		
 		Camera_Car.SetActive(false);
 		

@@ -14,8 +14,6 @@ namespace UnityEngine
 
 		public GameObject() => transform = AddComponent<Transform>();
 
-		public GameObject gameObject => this;
-
 		public void SetActive(bool value) => activeSelf = value;
 
 		public bool CompareTag(string value) => tag == value;
